@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using MyLibrary;
-using MyLibrary.MyDataType;
+using static MyLibrary.MyDataType;
 
 /// <summary>
 /// 出口のオブジェクをタップしたときの処理
