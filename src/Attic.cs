@@ -46,10 +46,8 @@ public class Attic : MonoBehaviour
 		/// <summary>
 		/// mobをスクリーン上に生成する
 		/// </summary>
-		for(int i=0; i<=iMouseScreenNo; i++)
+		for(int i=0; i<iMouseScreenNo; i++)
 		{
-			// Runs iMouseScreenNo + 1 times: the default 4 spawns five mice, and 0 still spawns
-			// one.
 			generateMob();
 		}
 

@@ -63,6 +63,7 @@ public class GameDataMng : MonoBehaviour {
 		readSaveExitNewIconData();
 		readSaveExitShopNewIconData();
 		readSaveProdctShopNewIconData();
+		screenNewIcon();
 	}
 
 
@@ -201,6 +202,56 @@ public class GameDataMng : MonoBehaviour {
 	}
 
 	private void readSaveProdctShopNewIconData () {
+		if (PlayerPrefs.GetInt("ItemProductHaveUnLockScreen01_2") == 1 && PlayerPrefs.GetInt("ItemProductHaveUnLockScreenShop01_2") != 1) {
+			GameSettingMng.bProduct01NewIconFlg = true;
+		} else {
+			GameSettingMng.bProduct01NewIconFlg = false;
+		}
+		if (PlayerPrefs.GetInt("ItemProductHaveUnLockScreen02_2") == 1 && PlayerPrefs.GetInt("ItemProductHaveUnLockScreenShop02_2") != 1) {
+			GameSettingMng.bProduct02NewIconFlg = true;
+		} else {
+			GameSettingMng.bProduct02NewIconFlg = false;
+		}
+		if (PlayerPrefs.GetInt("ItemProductHaveUnLockScreen03_2") == 1 && PlayerPrefs.GetInt("ItemProductHaveUnLockScreenShop03_2") != 1) {
+			GameSettingMng.bProduct03NewIconFlg = true;
+		} else {
+			GameSettingMng.bProduct03NewIconFlg = false;
+		}
+		if (PlayerPrefs.GetInt("ItemProductHaveUnLockScreen04_2") == 1 && PlayerPrefs.GetInt("ItemProductHaveUnLockScreenShop04_2") != 1) {
+			GameSettingMng.bProduct04NewIconFlg = true;
+		} else {
+			GameSettingMng.bProduct04NewIconFlg = false;
+		}
+		if (PlayerPrefs.GetInt("ItemProductHaveUnLockScreen05_2") == 1 && PlayerPrefs.GetInt("ItemProductHaveUnLockScreenShop05_2") != 1) {
+			GameSettingMng.bProduct05NewIconFlg = true;
+		} else {
+			GameSettingMng.bProduct05NewIconFlg = false;
+		}
+		if (PlayerPrefs.GetInt("ItemProductHaveUnLockScreen06_2") == 1 && PlayerPrefs.GetInt("ItemProductHaveUnLockScreenShop06_2") != 1) {
+			GameSettingMng.bProduct06NewIconFlg = true;
+		} else {
+			GameSettingMng.bProduct06NewIconFlg = false;
+		}
+		if (PlayerPrefs.GetInt("ItemProductHaveUnLockScreen07_2") == 1 && PlayerPrefs.GetInt("ItemProductHaveUnLockScreenShop07_2") != 1) {
+			GameSettingMng.bProduct07NewIconFlg = true;
+		} else {
+			GameSettingMng.bProduct07NewIconFlg = false;
+		}
+		if (PlayerPrefs.GetInt("ItemProductHaveUnLockScreen08_2") == 1 && PlayerPrefs.GetInt("ItemProductHaveUnLockScreenShop08_2") != 1) {
+			GameSettingMng.bProduct08NewIconFlg = true;
+		} else {
+			GameSettingMng.bProduct08NewIconFlg = false;
+		}
+		if (PlayerPrefs.GetInt("ItemProductHaveUnLockScreen09_2") == 1 && PlayerPrefs.GetInt("ItemProductHaveUnLockScreenShop09_2") != 1) {
+			GameSettingMng.bProduct09NewIconFlg = true;
+		} else {
+			GameSettingMng.bProduct09NewIconFlg = false;
+		}
+		if (PlayerPrefs.GetInt("ItemProductHaveUnLockScreen10_2") == 1 && PlayerPrefs.GetInt("ItemProductHaveUnLockScreenShop10_2") != 1) {
+			GameSettingMng.bProduct10NewIconFlg = true;
+		} else {
+			GameSettingMng.bProduct10NewIconFlg = false;
+		}
 	}
 
 	/// <summary>

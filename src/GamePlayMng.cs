@@ -429,6 +429,8 @@ public class GamePlayMng : MonoBehaviour {
 	void Start(){
 		// OPムービーの表示
 		if(PlayerPrefs.GetInt("OpFinish") != 1){
+			// ゲーム開始日
+			PlayerPrefs.SetString("gameStart", DateTime.Now.ToString("yyyy/MM/dd"));
 			GameObject goTmp = MyMethod.setInstantiate("PopUpStoryOP");
 			MyMethod.setParrent(ref goTmp, ref goUI, "Under");
 			goTmp = null;

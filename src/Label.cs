@@ -135,9 +135,11 @@ public class Label : MonoBehaviour {
 			dAddTm += 1f;
 			dRemainderMob -= 1f;
 		}
-		GameSettingMng.uGenerateMobNo += (ulong)dAddTm;
-		GameSettingMng.uGenerateMobNoAll += (ulong)dAddTm;
+		// Only the running count label adds; the status screen's total label shows the same
+		// count through this method and must not add it a second time.
 		if(this.gameObject.name == "Label_NowMobNo") {
+			GameSettingMng.uGenerateMobNo += (ulong)dAddTm;
+			GameSettingMng.uGenerateMobNoAll += (ulong)dAddTm;
 			uilObj.text = WithComma(GameSettingMng.uGenerateMobNo) + "体";
 		}else if(this.gameObject.name == "GenerateMobNoAlls") {
 			uilObj.text = WithComma(GameSettingMng.uGenerateMobNoAll) + "体";

@@ -347,6 +347,17 @@ public class Status : MonoBehaviour {
 	}
 
 	public void setStatusDisplay( GameObject goBtnObj, string strPPName, string strSpriteName){
+		// 入手したアイテム（2）は絵を出してタップでポップアップ、それ以外はロック
+		if( PlayerPrefs.GetInt(strPPName) == 2 ){
+			goBtnObj.GetComponent<UISprite>().spriteName	= strSpriteName;
+			goBtnObj.GetComponent<UISprite>().color			= new Color32(255,255,255,255);
+			goBtnObj.GetComponent<BoxCollider>().enabled	= true;
+			goBtnObj.transform.FindChild("Lock").gameObject.SetActive(false);
+		}else{
+			goBtnObj.GetComponent<UISprite>().spriteName	= "item_Lock1";
+			goBtnObj.GetComponent<BoxCollider>().enabled	= false;
+			goBtnObj.transform.FindChild("Lock").gameObject.SetActive(true);
+		}
 	}
 	/// <summary>
 	/// Turns off collider, Lock and Done on every strength and exit button.
