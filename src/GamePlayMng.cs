@@ -1176,8 +1176,8 @@ public class GamePlayMng : MonoBehaviour {
 	/// <param name="parrentObj">生成位置のバリエーション</param>
 	public void generateProductForBuyFor(int maxProductNo, int haveProductNo, GameObject generateObj, GameObject parrentObj){
 		// The new copy's index is haveProductNo, so this assumes the owned count was already
-		// raised to include the bought item; no copy is made once the count reaches the maximum.
-		if(maxProductNo > haveProductNo){
+		// raised to include the bought item; no copy is made past the maximum.
+		if(maxProductNo >= haveProductNo){
 			// 商品X 1の場合はchildProductを使用する
 			if(generateObj == goLvProducts[2] && haveProductNo == 1){
 				goProduct = goLvProducts[2];

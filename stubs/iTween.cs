@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum LoopType { none, loop, pingPong }
+	public enum LoopType { none, pingPong }
 
 	private bool shake;
 	private Vector3 start, target;
@@ -66,8 +66,7 @@ public class iTween : MonoBehaviour
 			return;
 		}
 		if (t >= 1f && loopType == LoopType.none) { Finish(target); return; }
-		if (loopType == LoopType.loop) t -= (int)t;
-		else if (loopType == LoopType.pingPong) { t %= 2f; if (t > 1f) t = 2f - t; }
+		if (loopType == LoopType.pingPong) { t %= 2f; if (t > 1f) t = 2f - t; }
 		transform.localPosition = Vector3.LerpUnclamped(start, target, t);
 	}
 

@@ -115,6 +115,20 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void EveryProductUpToTheMaximumGetsItsSpriteWhenBought()
+	{
+		var run = new GameRun(() => { GameRun.PastTutorial(); PlayerPrefs.SetInt("ItemProduct04", 1); PlayerPrefs.SetInt("ItemProductHave04", 9); PlayerPrefs.SetString("AppQuietMobNo", "30000"); });
+		Transform room = run.Find("sub04/Product04").transform;
+		run.Tap("sub04/Product04/BtnBuy").Wait(0.3f);
+		Assert.Equal(11, room.GetChildCount());
+		Assert.Equal(new Vector3(266.1f, 22.9f, 0f), room.GetChild(10).localPosition);
+		Assert.Equal(40, room.GetChild(10).GetComponent<UIWidget>().depth);
+		run.Tap("PopUp(Clone)/CloseBtn").Tap("sub04/Product04/BtnBuy").Wait(0.3f);
+		Assert.Equal(11, room.GetChildCount());
+		Assert.Equal(11, PlayerPrefs.GetInt("ItemProductHave04"));
+	}
+
+	[Fact]
 	public void ATapRepeatedBeforeThePopUpAppearsIsIgnored()
 	{
 		var run = new GameRun(() => { GameRun.PastTutorial(); PlayerPrefs.SetInt("ItemProduct01", 1); PlayerPrefs.SetString("AppQuietMobNo", "10"); });

@@ -19,8 +19,6 @@ public abstract class UITweener : MonoBehaviour
 	private float mDirection = 1f;
 	private float mFactor;
 
-	public float tweenFactor => mFactor;
-
 	private void OnDisable() { mStarted = false; }
 
 	private void Update()
@@ -95,7 +93,7 @@ public class TweenRotation : UITweener
 	protected override void OnUpdate(float factor) { transform.rotation = Quaternion.Euler(Vector3.LerpUnclamped(from, to, factor)); }
 }
 
-/// <summary>Fades the widget (or panel) on the same object.</summary>
+/// <summary>Fades the widget on the same object.</summary>
 public class TweenAlpha : UITweener
 {
 	public float from = 1f;
@@ -103,9 +101,7 @@ public class TweenAlpha : UITweener
 
 	protected override void OnUpdate(float factor)
 	{
-		float value = from + (to - from) * factor;
 		UIWidget widget = GetComponent<UIWidget>();
-		if (widget != null) widget.alpha = value;
-		else if (GetComponent<UIPanel>() is UIPanel panel) panel.alpha = value;
+		if (widget != null) widget.alpha = from + (to - from) * factor;
 	}
 }

@@ -57,7 +57,6 @@ public class UISpriteAnimation : MonoBehaviour
 	public int framesPerSecond { get => mFPS; set => mFPS = value; }
 	public string namePrefix { get => mPrefix; set => mPrefix = value; }
 	public bool loop { get => mLoop; set => mLoop = value; }
-	public bool isPlaying => mActive;
 
 	private string Frame(int index) => mPrefix + (index + 1);
 
@@ -91,7 +90,6 @@ public class UISpriteAnimation : MonoBehaviour
 
 public class UIPanel : MonoBehaviour
 {
-	public float alpha = 1f;
 }
 
 /// <summary>Keeps the drag amount it is given (0..1 on each axis of the scroll range).</summary>

@@ -38,15 +38,13 @@ namespace UnityEngine
 	{
 		private static Dictionary<string, GameObject> loaded;
 
-		public static string Folder => Path.Combine(AppContext.BaseDirectory, "Resources");
-
 		/// <summary>The prefab by name, read once: the same object on every call, as an asset.</summary>
 		public static Object Load(string path)
 		{
 			loaded ??= new Dictionary<string, GameObject>();
 			if (!loaded.TryGetValue(path, out GameObject prefab))
 			{
-				string file = Path.Combine(Folder, path + ".txt");
+				string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt");
 				if (!File.Exists(file))
 				{
 					Engine.LogError("Resources.Load: no prefab " + path);

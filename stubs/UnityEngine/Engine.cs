@@ -161,7 +161,7 @@ namespace UnityEngine
 			{
 				foreach (MonoBehaviour mb in g.components.OfType<MonoBehaviour>().ToArray())
 				{
-					StopCoroutines(mb, null);
+					StopCoroutines(mb);
 					if (mb.awoken && mb.enabled) Call(mb, "OnDisable", false, null, false);
 				}
 			}
@@ -320,7 +320,7 @@ namespace UnityEngine
 		{
 			c.destroyed = true;
 			Invocations.RemoveAll(i => i.target == (object)c);
-			foreach (Routine r in Routines) if (r.owner == (object)c) r.done = true;
+			if (c is MonoBehaviour mb) StopCoroutines(mb);
 		}
 
 		// ---- messages, Invoke, coroutines ----
@@ -393,8 +393,6 @@ namespace UnityEngine
 			else Invocations.Add(new Invocation { target = target, method = method, due = Time.now + time });
 		}
 
-		internal static void CancelInvoke(MonoBehaviour target) => Invocations.RemoveAll(i => i.target == (object)target);
-
 		private static void RunInvocations()
 		{
 			List<Invocation> due = Invocations.Where(i => i.due <= Time.now + Epsilon).OrderBy(i => i.due).ToList();
@@ -425,10 +423,10 @@ namespace UnityEngine
 			return new Coroutine(r);
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner, string name)
+		private static void StopCoroutines(MonoBehaviour owner)
 		{
 			foreach (Routine r in Routines)
-				if (r.owner == (object)owner && (name == null || r.name == name)) r.done = true;
+				if (r.owner == (object)owner) r.done = true;
 		}
 
 		private static void Advance(Routine r)

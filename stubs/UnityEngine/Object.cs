@@ -72,7 +72,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName) => Engine.SendMessage(this, methodName, false, null, true);
 		public void SendMessage(string methodName, object value) => Engine.SendMessage(this, methodName, true, value, true);
 		public void BroadcastMessage(string methodName) => Engine.BroadcastMessage(this, methodName, false, null);
-		public void BroadcastMessage(string methodName, object value) => Engine.BroadcastMessage(this, methodName, true, value);
 
 		/// <summary>An active object by name, or by path when the name holds a '/'.</summary>
 		public static GameObject Find(string name) => Engine.Find(name);
@@ -91,11 +90,7 @@ namespace UnityEngine
 		public string tag { get => go.tag; set => go.tag = value; }
 
 		public T GetComponent<T>() => go.GetComponent<T>();
-		public Component GetComponent(string type) => go.GetComponent(type);
-		public void SendMessage(string methodName) => go.SendMessage(methodName);
-		public void SendMessage(string methodName, object value) => go.SendMessage(methodName, value);
 		public void BroadcastMessage(string methodName) => go.BroadcastMessage(methodName);
-		public void BroadcastMessage(string methodName, object value) => go.BroadcastMessage(methodName, value);
 	}
 
 	public class Transform : Component
@@ -105,7 +100,7 @@ namespace UnityEngine
 
 		public Vector3 localPosition = Vector3.zero;
 		public Vector3 localScale = Vector3.one;
-		public Quaternion rotation = Quaternion.identity;
+		public Quaternion rotation;
 
 		/// <summary>Setting the parent keeps the local position, scale and rotation.</summary>
 		public Transform parent { get => parentTransform; set => Engine.SetParent(this, value); }
@@ -142,11 +137,8 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public Transform Find(string path) => FindChild(path);
-
 		public Transform GetChild(int index) => children[index];
 		public int GetChildCount() => children.Count;
-		public int childCount => children.Count;
 	}
 
 	public class Behaviour : Component
@@ -171,13 +163,10 @@ namespace UnityEngine
 
 		/// <summary>Calls the named method (its parameterless overload) after the given seconds.</summary>
 		public void Invoke(string methodName, float time) => Engine.Invoke(this, methodName, time);
-		public void CancelInvoke() => Engine.CancelInvoke(this);
 
 		public Coroutine StartCoroutine(string methodName) => Engine.StartCoroutine(this, methodName, false, null);
 		public Coroutine StartCoroutine(string methodName, object value) => Engine.StartCoroutine(this, methodName, true, value);
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, null, routine);
-		public void StopCoroutine(string methodName) => Engine.StopCoroutines(this, methodName);
-		public void StopAllCoroutines() => Engine.StopCoroutines(this, null);
 	}
 
 	public class Collider : Component
