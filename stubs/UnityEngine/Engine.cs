@@ -69,13 +69,14 @@ namespace UnityEngine
 		{
 			frameCount++;
 			Time.now += Time.deltaTime;
-			foreach (MonoBehaviour mb in ActiveBehaviours())
+			List<MonoBehaviour> behaviours = ActiveBehaviours();
+			foreach (MonoBehaviour mb in behaviours)
 			{
 				if (mb.started || mb.destroyed || !mb.enabled || !mb.gameObject.activeInHierarchy) continue;
 				mb.started = true;
 				Call(mb, "Start", false, null, false);
 			}
-			foreach (MonoBehaviour mb in ActiveBehaviours())
+			foreach (MonoBehaviour mb in behaviours)
 			{
 				if (mb.started && !mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy) Call(mb, "Update", false, null, false);
 			}

@@ -156,12 +156,10 @@ namespace UnityEngine
 			if (type == typeof(bool)) return bool.Parse(text);
 			if (type.IsEnum) return Enum.Parse(type, text);
 			if (type.IsPrimitive) return Convert.ChangeType(double.Parse(text, CultureInfo.InvariantCulture), type, CultureInfo.InvariantCulture);
-			if (type == typeof(Vector3) || type == typeof(Quaternion) || type == typeof(Color))
+			if (type == typeof(Vector3))
 			{
 				float[] v = Split(text.Trim('(', ')'), ',').Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
-				if (type == typeof(Color)) return new Color(v[0], v[1], v[2], v.Length > 3 ? v[3] : 1f);
-				var vector = new Vector3(v[0], v[1], v.Length > 2 ? v[2] : 0f);
-				return type == typeof(Vector3) ? vector : (object)Quaternion.Euler(vector);
+				return new Vector3(v[0], v[1], v.Length > 2 ? v[2] : 0f);
 			}
 			if (type.IsArray)
 			{
