@@ -97,7 +97,7 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour mb in ActiveBehaviours())
 			{
-				if (!mb.destroyed && FindMethod(mb.GetType(), methodName, hasArg, arg) != null) Call(mb, methodName, hasArg, arg, false);
+				if (!mb.destroyed) Call(mb, methodName, hasArg, arg, false);
 			}
 		}
 
