@@ -48,7 +48,7 @@ public class Player
 				break;
 			case "show":
 				GameObject top = arg.Length > 0 ? FindObject(arg) : null;
-				if (arg.Length > 0 && top is null) Engine.Print("no object " + arg);
+				if (arg.Length > 0 && top is null) { Engine.Print("no object " + arg); break; }
 				foreach (GameObject root in top is null ? Engine.SceneRoots.ToArray() : new[] { top }) Show(root, 0);
 				break;
 			case "pause":
