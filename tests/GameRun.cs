@@ -75,7 +75,8 @@ public sealed class GameRun
 	public string Sprite(string path) => Get<UISprite>(path).spriteName;
 	public bool Tappable(string path) => Find(path) is GameObject go && go.activeInHierarchy && go.GetComponent<BoxCollider>().enabled;
 
-	/// <summary>The opening story to its end: the fades after taps 11 and 21 step on by themselves.</summary>
+	/// <summary>The opening story to its end: the fades after story cases 11 and 21 (the player's taps 11
+	/// and 20, as case 12 comes from the fade) step on by themselves.</summary>
 	public GameRun OpeningStory() => OpeningStoryFrom(1);
 
 	public GameRun OpeningStoryFrom(int firstTap)
