@@ -400,9 +400,9 @@ public class GamePlayMng : MonoBehaviour {
 		// The whole drop is added to the overall total once, after the loop.
 		GameSettingMng.uGenerateMobNoAll += uTmpMinus;
 		
-		// This returns firstMob plus the drop, while uGenerateMobNo has already been lowered by
-		// the loop; Start then overwrites uGenerateMobNo with this return value.
-		return firstMob + uTmpMinus;
+		// firstMob less the whole drop, the count the loop has already left in uGenerateMobNo;
+		// Start then overwrites uGenerateMobNo with this return value.
+		return firstMob - uTmpMinus;
 	}
 	
 	/// <summary>
@@ -893,8 +893,8 @@ public class GamePlayMng : MonoBehaviour {
 		if(gsMng.getPPTutorial() >= 8){
 			GameSettingMng.fGenetateMonstarInterval = UnityEngine.Random.Range (GameSettingMng.fGenetateMonstarIntervalMin, GameSettingMng.fGenetateMonstarIntervalMax);
 			// goMonstar is the prefab, not the spawned clone, so this changes the template that
-			// later spawns copy.
-			goMonstar.transform.FindChild("Alice").gameObject.GetComponent<BoxCollider>().enabled = true;
+			// later spawns copy; it is still null when no monster has been spawned yet.
+			if(goMonstar != null) goMonstar.transform.FindChild("Alice").gameObject.GetComponent<BoxCollider>().enabled = true;
 			Invoke("generateMonstar", GameSettingMng.fGenetateMonstarInterval);
 		}
 

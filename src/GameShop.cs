@@ -19,6 +19,15 @@ public class GameShop : MonoBehaviour {
 	}
 
 	/// <summary>
+	/// 非アクティブになるとコルーチンが止まるので、連打防止フラグを戻しておく
+	/// </summary>
+	private void OnDisable () {
+
+		rendaFlg = false;
+
+	}
+
+	/// <summary>
 	/// 最後に使用したアイテムを子クラスへ送る関数 連打防止フラグ付き
 	/// </summary>
 	/// <param name="itemName">Item name.</param>

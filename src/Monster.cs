@@ -554,10 +554,10 @@ public class Monster : MonoBehaviour {
 		
 
 		// The oldest entry was already dropped if four were stored, so after this add the history
-		// holds at most four.
-		if (destroySelfFlg) {
+		// holds at most four; a tap during the fade makes it a defeat, so only that one is added.
+		if (destroySelfFlg && !destroyUserFlg) {
 			//下3桁処理.
-			string sChangeDFromS = dTotaldTmp.ToString ();
+			string sChangeDFromS = dTotaldTmp.ToString ("F0");
 			
 			int iCharCount = sChangeDFromS.Length;
 			

@@ -90,7 +90,7 @@ public class PopUpStory09 : PopUpStory{
 			jump("Kerai");
 			jump("Prince");
 			changePrince(true, true, "Chara_Ouji_Genki");
-			changeKerai(true, false, "Chara_kerai_genki");
+			changeKerai(true, false, "Chara_Kerai_Genki");
 			changeTextName("Double");
 			changeText ("遊園地を作ろう！！");
 			break;

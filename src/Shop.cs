@@ -66,6 +66,12 @@ public class Shop : MonoBehaviour
 		uilNextTimeLabel = goNextTimeLabel.GetComponent<UILabel>();
 	}
 
+	//非アクティブになるとコルーチンが止まるので、連打防止フラグを戻しておく
+	void OnDisable()
+	{
+		this.rendaFlg = false;
+	}
+
 	void Start()
 	{
 		// ソーシャル系1
@@ -91,7 +97,7 @@ public class Shop : MonoBehaviour
 			// that happens after rendaFlg is already set, so later popups would stay blocked.
 			string strItemName = itemName [0];
 			// The coroutine is started by name string, so it can also be stopped by name. If it is
-			// stopped, or this object is disabled before the coroutine ends, rendaFlg stays true.
+			// stopped by name before it ends, rendaFlg stays true; OnDisable clears it.
 			StartCoroutine ("waitForPopUpItem", strItemName);
 		}
 	}

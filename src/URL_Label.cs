@@ -11,7 +11,7 @@ public class URL_Label : MonoBehaviour {
 
 		Debug.Log("Clicked on: " + url);
 
-		// Passes the result to OpenURL unchecked, even when the click missed every link.
-		Application.OpenURL(url);
+		// A click that missed every link gives no URL, and nothing is opened.
+		if (!string.IsNullOrEmpty(url)) Application.OpenURL(url);
 	}
 }

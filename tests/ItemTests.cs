@@ -64,6 +64,11 @@ public class ItemTests
 		Assert.Null(run.Find("sub02/LockDoor"));
 		Assert.NotNull(run.Find("UI/Tutorial07(Clone)"));
 		Assert.True(run.Find("BtnShop/NewItemIcon").activeSelf);
+
+		run = new GameRun(() => { GameRun.PastTutorial(); PlayerPrefs.SetString("AppQuietMobNo", "6000000000"); });
+		run.Tap("sub09/Product09/BtnBuy").Wait(0.3f).Tap("PopUp(Clone)/CloseBtn").Wait(1.5f).Tap("TapBtn", 9, 0.5f);
+		Assert.Equal("遊園地を作ろう！！", run.Text("PopUpStory09(Clone)/Text/StoryTextLabel"));
+		Assert.Equal("Chara_Kerai_Genki", run.Sprite("PopUpStory09(Clone)/Char/Kerai/Face"));
 	}
 
 	[Fact]

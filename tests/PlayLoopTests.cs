@@ -110,6 +110,20 @@ public class PlayLoopTests
 		Assert.Equal(1UL, GameSettingMng.uMonstarDestroyNo);
 		Assert.Equal("GEKITAI", PlayerPrefs.GetString("ReduceTotalmob03"));
 		Assert.Equal(eaten + "D", PlayerPrefs.GetString("ReduceTotalmob02"));
+
+		// A first spawn that finds a monster still flagged schedules the next one.
+		run = new GameRun(() =>
+		{
+			GameRun.PastTutorial();
+			GameSettingMng.bActMonstar = true;
+			GameSettingMng.fGenetateMonstarInterval = 1f;
+			GameSettingMng.fGenetateMonstarIntervalMin = GameSettingMng.fGenetateMonstarIntervalMax = 4f;
+		});
+		run.Wait(1.5f);
+		Assert.Null(run.Find("Monstar(Clone)"));
+		GameSettingMng.bActMonstar = false;
+		run.Wait(4f);
+		Assert.NotNull(run.Find("Monstar(Clone)"));
 	}
 
 	[Fact]

@@ -138,6 +138,15 @@ public class RuleTests
 		Assert.Equal(1UL, GameSettingMng.uGenerateMobNo);
 		run.Tap("BtnShop").Tap("DruggableShop/Exits/ItemExit01", 3).Wait(0.5f);
 		Assert.Equal(2, PopUps(run));
+
+		// A screen made inactive during the wait takes taps again once it is active.
+		foreach (var (screen, button) in new[] { ("DruggableShop", "ItemExit01"), ("DruggableGame", "sub01/Product01/BtnBuy") })
+		{
+			run.Tap(button).Find(screen).SetActive(false);
+			run.Wait(0.5f).Find(screen).SetActive(true);
+			run.Tap(button).Wait(0.5f);
+		}
+		Assert.Equal(4, PopUps(run));
 	}
 
 	[Fact]

@@ -67,7 +67,7 @@ public class SaveAndLinkTests
 		ulong after = 1004;
 		for (int visit = 0; visit < 2; visit++)
 			for (int i = 0; i < 10; i++) after -= (ulong)Math.Floor(after * GameSettingMng.fReducePerLv01);
-		Assert.Equal(1004 + (1004 - after) + 1, GameSettingMng.uGenerateMobNo);
+		Assert.Equal(after + 1, GameSettingMng.uGenerateMobNo);
 		Assert.Equal(5 + (1004 - after), GameSettingMng.uGenerateMobNoAll);
 
 		run.Tap("UI/Status/ResetBtn");

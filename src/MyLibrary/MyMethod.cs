@@ -41,7 +41,7 @@ public class MyMethod : MonoBehaviour {
 	///  9-HA 03:オブジェクトのrotationの設定
 	///  </summary> 
 	public static void setLocalRotate(ref GameObject goObj, Vector3 v3Rotate) {
-		goObj.transform.rotation = Quaternion.Euler(v3Rotate);
+		goObj.transform.localRotation = Quaternion.Euler(v3Rotate);
 	} //MF3 END
 
 	///  <summary> 

@@ -101,6 +101,8 @@ namespace UnityEngine
 		public Vector3 localPosition = Vector3.zero;
 		public Vector3 localScale = Vector3.one;
 		public Quaternion rotation;
+		/// <summary>The parents' rotation is left out here, so the local rotation is the one kept.</summary>
+		public Quaternion localRotation { get => rotation; set => rotation = value; }
 
 		/// <summary>Setting the parent keeps the local position, scale and rotation.</summary>
 		public Transform parent { get => parentTransform; set => Engine.SetParent(this, value); }
