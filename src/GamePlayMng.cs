@@ -682,10 +682,9 @@ public class GamePlayMng : MonoBehaviour {
 	public void remainBonusTime(){
 		if(GameSettingMng.bBonusFlg){
 			fBonusStartTime -= Time.deltaTime;
-			// Despite its name, iBonusRemainSeconds holds whole minutes and iBonusRemainMinutes
-			// holds the leftover seconds; 125.4 gives 2 and 5.
-			GameSettingMng.iBonusRemainSeconds = (int)(fBonusStartTime / 60);
-			GameSettingMng.iBonusRemainMinutes = (int)fBonusStartTime - (GameSettingMng.iBonusRemainSeconds * 60);
+			// Whole minutes and the leftover seconds; 125.4 gives 2 and 5.
+			GameSettingMng.iBonusRemainMinutes = (int)(fBonusStartTime / 60);
+			GameSettingMng.iBonusRemainSeconds = (int)fBonusStartTime - (GameSettingMng.iBonusRemainMinutes * 60);
 		}
 	}
 	

@@ -32,9 +32,9 @@ public class GameSettingMng : MonoBehaviour {
 	public static double dAddBonus = 1;
 	public static bool bBonusFlg = false;
 	/// <summary> ボーナスの残り時間（分） </summary>
-	public static int iBonusRemainSeconds = 0;
-	/// <summary> ボーナスの残り時間（秒） </summary>
 	public static int iBonusRemainMinutes = 0;
+	/// <summary> ボーナスの残り時間（秒） </summary>
+	public static int iBonusRemainSeconds = 0;
 
 	/// <summary> ラベルは1秒を10回に分けて増やす </summary>
 	public static int iLabelTimeSplit = 10;

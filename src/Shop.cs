@@ -216,12 +216,12 @@ public class Shop : MonoBehaviour
 	//ブースト残り時間表示処理
 	private void displayBonusTime()
 	{
-		// The label uses the remaining values kept in GameSettingMng. When iBonusRemainSeconds is
-		// 0 or less, only iBonusRemainMinutes is shown.
-		if(GameSettingMng.iBonusRemainSeconds > 0){
-			uilNextTimeLabel.text = "残り" + GameSettingMng.iBonusRemainSeconds.ToString() + "分" + GameSettingMng.iBonusRemainMinutes + "秒";
+		// The label uses the remaining values kept in GameSettingMng. When iBonusRemainMinutes is
+		// 0 or less, only iBonusRemainSeconds is shown.
+		if(GameSettingMng.iBonusRemainMinutes > 0){
+			uilNextTimeLabel.text = "残り" + GameSettingMng.iBonusRemainMinutes.ToString() + "分" + GameSettingMng.iBonusRemainSeconds + "秒";
 		}else{
-			uilNextTimeLabel.text = "残り" + GameSettingMng.iBonusRemainMinutes + "秒";
+			uilNextTimeLabel.text = "残り" + GameSettingMng.iBonusRemainSeconds + "秒";
 		}
 	}
 	#endregion
