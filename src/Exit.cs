@@ -355,7 +355,7 @@ public class Exit : MonoBehaviour {
 
 		// Removes foodMove from the tween's finish callbacks, so the thrown mob does not start
 		// wandering when it lands.
-		goTmp.GetComponent<Food>().removeTest();
+		goTmp.GetComponent<Food>().removeFoodMove();
 
 		goTmp = null;
 

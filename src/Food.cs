@@ -195,7 +195,7 @@ public class Food : MonoBehaviour {
 
 	}
 
-	public void removeTest(){
+	public void removeFoodMove(){
 
 		bool bJadge = EventDelegate.Remove(twpObj.onFinished, new EventDelegate.Callback(foodMove));
 

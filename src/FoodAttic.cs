@@ -161,7 +161,7 @@ public class FoodAttic : MonoBehaviour {
 
 	}
 
-	public void removeTest(){
+	public void removeFoodMove(){
 
 		// Removing the callback does not cancel the pending Invoke, so the mob keeps moving.
 		bool bJadge = EventDelegate.Remove(twpObj.onFinished, new EventDelegate.Callback(foodMove));
