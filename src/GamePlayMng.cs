@@ -417,7 +417,7 @@ public class GamePlayMng : MonoBehaviour {
 		// Ten reductions in a row, each taking fReducePer of what is left, rounded down; with 1000
 		// and 0.1, the first step takes 100 and the second takes 90.
 		for(int i = 1; i <= 10; i++){
-			uDamageNo = (ulong)System.Math.Floor((float)GameSettingMng.uGenerateMobNo * GameSettingMng.fReducePer);
+			uDamageNo = (ulong)System.Math.Floor(GameSettingMng.uGenerateMobNo * GameSettingMng.fReducePer);
 			GameSettingMng.uGenerateMobNo -= uDamageNo;
 		}
 		// The result is the total drop from firstMob; it is ulong, so it would wrap if

@@ -22,10 +22,10 @@ public class LockDoor : MonoBehaviour {
 	// Unityメソッド
     //
 	void Awake() {
-		goKeyHole = (GameObject)this.gameObject.transform.FindChild("KeyHole").gameObject;
-		goRightDoor = (GameObject)this.gameObject.transform.FindChild("RightDoor").gameObject;
-		goLeftDoor = (GameObject)this.gameObject.transform.FindChild("LeftDoor").gameObject;
-		goShine = (GameObject)this.gameObject.transform.FindChild("Shine").gameObject;
+		goKeyHole = this.gameObject.transform.FindChild("KeyHole").gameObject;
+		goRightDoor = this.gameObject.transform.FindChild("RightDoor").gameObject;
+		goLeftDoor = this.gameObject.transform.FindChild("LeftDoor").gameObject;
+		goShine = this.gameObject.transform.FindChild("Shine").gameObject;
 		uidSrlView = GameObject.Find("ScrollView").GetComponent<UIScrollView>();
 // Shineは非表示にして、エフェクトでOpenした後に表示する
 		goShine.SetActive(false);
