@@ -197,7 +197,7 @@ public class Food : MonoBehaviour {
 
 	public void removeFoodMove(){
 
-		bool bJadge = EventDelegate.Remove(twpObj.onFinished, new EventDelegate.Callback(foodMove));
+		EventDelegate.Remove(twpObj.onFinished, new EventDelegate.Callback(foodMove));
 
 	}
 

@@ -164,7 +164,7 @@ public class FoodAttic : MonoBehaviour {
 	public void removeFoodMove(){
 
 		// Removing the callback does not cancel the pending Invoke, so the mob keeps moving.
-		bool bJadge = EventDelegate.Remove(twpObj.onFinished, new EventDelegate.Callback(foodMove));
+		EventDelegate.Remove(twpObj.onFinished, new EventDelegate.Callback(foodMove));
 
 	}
 }

@@ -330,9 +330,6 @@ public class GamePlayMng : MonoBehaviour {
 			// a tick count for this difference to mean elapsed time.
 			long ldNowDate = DateTime.Now.Ticks;
 			
-			// 保存された値を変換する
-			DateTime convertDate = DateTime.FromBinary(Convert.ToInt64(sPpQuit));
-			
 			long ldTmpQuitTime = ldNowDate - ldSaveDate; //単位tick
 			// Dividing by 10,000,000 turns ticks into whole seconds; for example 36,000,000,000
 			// ticks become 3600 seconds.
@@ -619,8 +616,7 @@ public class GamePlayMng : MonoBehaviour {
 	public void nextBonusTimeDisplay(){
 		// 保存された値を変換し表示する
 		DateTime convertDate = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("BonusEndTime")) * 10000000);
-		string tesDate = convertDate.ToString("yyyy/MM/dd HH:mm");
-		GameObject.Find("NextTime").GetComponent<UILabel>().text = tesDate;
+		GameObject.Find("NextTime").GetComponent<UILabel>().text = convertDate.ToString("yyyy/MM/dd HH:mm");
 	}
 	
 	/// <summary>

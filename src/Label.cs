@@ -123,11 +123,10 @@ public class Label : MonoBehaviour {
 
 	public void dispLabel() {
 		gsm.totalAddMob();
-		float fLTS = 1f;
 		// Each tick adds 1/iLabelTimeSplit of the per-second rate. Only the whole part is added,
 		// and the fraction is carried in dRemainderMob. With a rate of 25 and a split of 10, each
 		// tick is 2.5: one tick adds 2 and the next adds 3.
-		double dAddTm = System.Math.Floor((GameSettingMng.dAddSecoundMob / (GameSettingMng.iLabelTimeSplit/fLTS)));
+		double dAddTm = System.Math.Floor(GameSettingMng.dAddSecoundMob / GameSettingMng.iLabelTimeSplit);
 		dRemainderMob += (GameSettingMng.dAddSecoundMob / GameSettingMng.iLabelTimeSplit) - dAddTm;
 		// At most one whole unit is released per tick, so the remainder stays below 1 as long as
 		// each tick's fraction is below 1.
@@ -146,7 +145,7 @@ public class Label : MonoBehaviour {
 		}
 		// Reschedules this method, so it keeps running every fLabelUpTime seconds while the object
 		// lives.
-		Invoke ("dispLabel", GameSettingMng.fLabelUpTime*fLTS);
+		Invoke ("dispLabel", GameSettingMng.fLabelUpTime);
 	}
 
 	public void dispAddSecoundMob() {

@@ -459,23 +459,16 @@ public class Monster : MonoBehaviour {
 	private void listPPAppearTimeSet()
 	{
 		
-		// Same slot layout as listPPSet. Convert.ToInt64 throws FormatException if a stored entry
-		// is not a number.
+		// Same slot layout as listPPSet.
 		if (sAppearTimeList.Count == 1) {
 			
 			PlayerPrefs.SetString ("AppearTime00", sAppearTimeList [0]);
-			
-			DateTime time00 = DateTime.FromBinary (System.Convert.ToInt64(sAppearTimeList[0]));
 			
 		} else if (sAppearTimeList.Count == 2) {
 			
 			PlayerPrefs.SetString ("AppearTime00", sAppearTimeList [0]);
 			
 			PlayerPrefs.SetString ("AppearTime01", sAppearTimeList [1]);
-			
-			DateTime time00 = DateTime.FromBinary (System.Convert.ToInt64 (sAppearTimeList[0]));
-			
-			DateTime time01 = DateTime.FromBinary (System.Convert.ToInt64 (sAppearTimeList[1]));
 			
 		} else if (sAppearTimeList.Count == 3) {
 			
@@ -484,12 +477,6 @@ public class Monster : MonoBehaviour {
 			PlayerPrefs.SetString ("AppearTime01", sAppearTimeList [1]);
 			
 			PlayerPrefs.SetString ("AppearTime02", sAppearTimeList [2]);
-			
-			DateTime time00 = DateTime.FromBinary (System.Convert.ToInt64 (sAppearTimeList[0]));
-			
-			DateTime time01 = DateTime.FromBinary (System.Convert.ToInt64 (sAppearTimeList[1]));
-			
-			DateTime time02 = DateTime.FromBinary (System.Convert.ToInt64 (sAppearTimeList[2]));
 			
 		} else if (sAppearTimeList.Count == 4) {
 			
@@ -500,14 +487,6 @@ public class Monster : MonoBehaviour {
 			PlayerPrefs.SetString ("AppearTime02", sAppearTimeList [2]);
 			
 			PlayerPrefs.SetString ("AppearTime03", sAppearTimeList [3]);
-			
-			DateTime time00 = DateTime.FromBinary (System.Convert.ToInt64 (sAppearTimeList[0]));
-			
-			DateTime time01 = DateTime.FromBinary (System.Convert.ToInt64 (sAppearTimeList[1]));
-			
-			DateTime time02 = DateTime.FromBinary (System.Convert.ToInt64 (sAppearTimeList[2]));
-			
-			DateTime time03 = DateTime.FromBinary (System.Convert.ToInt64 (sAppearTimeList[3]));
 			
 		}
 		
@@ -528,13 +507,9 @@ public class Monster : MonoBehaviour {
 		
 		uisObj.depth = 500;
 		
-		var tmpTwa = goAlice.GetComponent<TweenAlpha> ();
+		goAlice.GetComponent<TweenAlpha> ().enabled = true;
 		
-		tmpTwa.enabled = true;
-		
-		var tmpTws = goAlice.GetComponent<TweenScale> ();
-		
-		tmpTws.enabled = true;
+		goAlice.GetComponent<TweenScale> ().enabled = true;
 
 		// The fade and shrink play for one second before the history is written and the object is
 		// destroyed.

@@ -6,8 +6,6 @@ public class ScrollReset : MonoBehaviour {
 	
 	private void Awake ()
 	{
-		UIPanel up = base.gameObject.GetComponent<UIPanel> (); 
-		
 		sv = base.gameObject.GetComponent<UIScrollView> (); 
 		
 		
