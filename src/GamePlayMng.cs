@@ -700,19 +700,19 @@ public class GamePlayMng : MonoBehaviour {
 			// セーブデータを消す
 			gameObject.GetComponent<GameDataMng>().setPreBonusFlg(false);
 			bonusTimeStart();
-			SoundManager.Instance.PlayBGM (0);
+			SoundManager.Instance.PlayBGM (Bgm.MAINBGM);
 		}else if(PlayerPrefs.GetInt ("PreBonusFlg") == 1){
 			fBonusStartTime = fBonusInitTime;
 			// セーブデータを消す
 			gameObject.GetComponent<GameDataMng>().setPreBonusFlg(false);
 			bonusTimeStart();
-			SoundManager.Instance.PlayBGM (0);
+			SoundManager.Instance.PlayBGM (Bgm.MAINBGM);
 		}else{
 			GameSettingMng.bBonusFlg = false;
 			fBonusStartTime = fBonusInitTime;
 			// セーブデータを消す
 			gameObject.GetComponent<GameDataMng>().setPreBonusFlg(false);
-			SoundManager.Instance.PlayBGM (0);
+			SoundManager.Instance.PlayBGM (Bgm.MAINBGM);
 		}
 	}
 	

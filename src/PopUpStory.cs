@@ -72,11 +72,11 @@ public class PopUpStory : MonoBehaviour {
 		GameStatusMng.bStoryActiveFlg	= false;
 
 
-		// Background music 1 plays while a monster is active and music 0 otherwise.
+		// The monster music plays while a monster is active and the main music otherwise.
 		if( GameSettingMng.bActMonstar ){
-			SoundManager.Instance.PlayBGM(1);
+			SoundManager.Instance.PlayBGM(Bgm.MONSTERBGM);
 		}else{
-			SoundManager.Instance.PlayBGM(0);
+			SoundManager.Instance.PlayBGM(Bgm.MAINBGM);
 		}
 		
 		destorySelf(lockNo);

@@ -47,7 +47,7 @@ public class PopUpStoryOP : PopUpStory {
 
 	void Start(){
 		AdsManager.instance.ctrlShowIcon(1, false);
-		SoundManager.Instance.PlayBGM(2);
+		SoundManager.Instance.PlayBGM((int)SoundManager.NameBGM.Opening);
 		// Initial state for iTapNo 0. Only the narration text is visible, and the characters,
 		// letter and name box are hidden until tap 3.
 		uisIllust.spriteName	= "OP01";
