@@ -333,7 +333,7 @@ public class GamePlayMng : MonoBehaviour {
 			long ldTmpQuitTime = ldNowDate - ldSaveDate; //単位tick
 			// Dividing by 10,000,000 turns ticks into whole seconds; for example 36,000,000,000
 			// ticks become 3600 seconds.
-			long ldTmpStartTime = ldTmpQuitTime / 10000000; //ここで単位を秒にする。
+			long ldTmpStartTime = ldTmpQuitTime / TimeSpan.TicksPerSecond; //ここで単位を秒にする。
 			
 			// A negative gap means the saved time is later than now, as when the device clock
 			// moved back; the stored reward is cleared and nothing is credited.
@@ -601,7 +601,7 @@ public class GamePlayMng : MonoBehaviour {
 	private void nextBonusTimeSet(){
 		//開始時間の取得
 		long ldNowDate = DateTime.Now.Ticks;
-		long ldNowDateSS = ldNowDate / 10000000;
+		long ldNowDateSS = ldNowDate / TimeSpan.TicksPerSecond;
 
 		//次の開始時間
 		long nextTime = ldNowDateSS + (3600 * lBonusTimeInterval);
@@ -615,7 +615,7 @@ public class GamePlayMng : MonoBehaviour {
 	/// </summary>
 	public void nextBonusTimeDisplay(){
 		// 保存された値を変換し表示する
-		DateTime convertDate = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("BonusEndTime")) * 10000000);
+		DateTime convertDate = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("BonusEndTime")) * TimeSpan.TicksPerSecond);
 		GameObject.Find("NextTime").GetComponent<UILabel>().text = convertDate.ToString("yyyy/MM/dd HH:mm");
 	}
 	

@@ -139,7 +139,7 @@ public class Shop : MonoBehaviour
 		if(PlayerPrefs.HasKey("BonusEndTime"))
 		{
 			//STR→Longに変換
-			long time = Convert.ToInt64(PlayerPrefs.GetString("BonusEndTime")) * 10000000L;
+			long time = Convert.ToInt64(PlayerPrefs.GetString("BonusEndTime")) * TimeSpan.TicksPerSecond;
 			// With the top two bits clear, FromBinary keeps the value as raw ticks with an
 			// Unspecified kind. That makes it line up with dtNow, which is built the same way, so
 			// the subtraction below compares plain tick counts.
