@@ -4,7 +4,7 @@ using MyLibrary;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 20 and 21: the small components where the layouts put them, and the library calls.</summary>
+/// <summary>The small components where the layouts put them, and the library calls.</summary>
 public class ComponentTests
 {
 	[Fact]

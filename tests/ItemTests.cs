@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 6, 7, 11, 13, 17 and 18: products, their stories, the shop, the status screen,
-/// the exit level and the new-item icons.</summary>
+/// <summary>Products, their stories, the shop, the status screen, the exit level and the new-item
+/// icons.</summary>
 public class ItemTests
 {
 	private static void Owned(string nn, int count)

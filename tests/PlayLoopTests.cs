@@ -2,8 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 4, 5, 8, 9 and 10: mice by themselves, mice per second, the monster, the
-/// tutorial, the footer screens.</summary>
+/// <summary>Mice by themselves, mice per second, the monster, the tutorial, the footer screens.</summary>
 public class PlayLoopTests
 {
 	private static GameObject[] Mice(GameRun run) =>

@@ -2,8 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 12, 14, 15, 16 and 19: the boost, save and load, the links, the review bonus,
-/// the attic.</summary>
+/// <summary>The boost, save and load, the links, the review bonus, the attic.</summary>
 public class SaveAndLinkTests
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1-3: the first start, the opening story, tapping the exit.</summary>
+/// <summary>The first start, the opening story, tapping the exit.</summary>
 public class StartTests
 {
 	[Fact]
