@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 女王の目パチ用のスクリプト
+/// 王子の目パチ用のスクリプト
 /// 吹き出しが出ている状態はしない
 /// </summary>
 public class EyeBlink : MonoBehaviour {
@@ -21,21 +21,21 @@ public class EyeBlink : MonoBehaviour {
 	// Use this for initialization
 	private void Start () {
 
-		blinkQueenEye();
+		blinkPrinceEye();
 		
 	}
 
-	public void blinkQueenEye(){
+	public void blinkPrinceEye(){
 
 		// Blinking only runs while one of these two sprites is showing; with any other sprite no
-		// new Invoke is scheduled and blinking stops for good until blinkQueenEye is called again.
+		// new Invoke is scheduled and blinking stops for good until blinkPrinceEye is called again.
 		if (uisObj.spriteName == "Chara_Ouji_Me1" || uisObj.spriteName == "Chara_Ouji_Me4") {
 		
 			uisaObj.enabled = true;
 			uisaObj.ResetToBeginning();
 			uisaObj.Play();
 			float randomInterval = Random.Range(1f, 5f);
-			Invoke("blinkQueenEye", randomInterval);
+			Invoke("blinkPrinceEye", randomInterval);
 
 		}
 

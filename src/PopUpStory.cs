@@ -181,7 +181,7 @@ public class PopUpStory : MonoBehaviour {
 		}
 
 		if( faceSpriteName == "Chara_Ouji_Me1"){
-			EB.blinkQueenEye();
+			EB.blinkPrinceEye();
 		}
 	}
 	protected void changeKerai( bool activeFlg, bool NoemalFaceFlg, string faceSpriteName = "Chara_Kerai_Me1" ){
